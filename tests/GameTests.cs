@@ -330,7 +330,6 @@ public class GameTests
         Leave(3);
         GameObject skeleton = Active("Skeleton");
         SkeletonAI2_0 ai = skeleton.GetComponent<SkeletonAI2_0>();
-        gm.Time_outPercent = 50;
         Walk(5, -2);
         Walk(5, 0.6f);
         Run(10);
@@ -348,7 +347,7 @@ public class GameTests
         Walk(5, 2.4f);
         Run(1);
         Assert.Equal(3, gm.KniveNumber);
-        Assert.Equal(56, gm.Time_outPercent);
+        Assert.Equal(106, gm.Time_outPercent);
         Assert.False(Player.Isdead);
     }
 
