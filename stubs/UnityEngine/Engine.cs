@@ -131,12 +131,16 @@ namespace UnityEngine
         static void Physics()
         {
             List<Collider2D> colliders = new List<Collider2D>();
+            List<Rigidbody2D> bodies = new List<Rigidbody2D>();
             foreach (Component c in components)
             {
                 if (c is Rigidbody2D body && body.bodyType != RigidbodyType2D.Static && Live(body))
                     body.Step();
                 if (c is Collider2D collider && collider.enabled && Live(collider))
+                {
                     colliders.Add(collider);
+                    bodies.Add(collider.Body());
+                }
             }
             Dictionary<(Collider2D, Collider2D), bool> now = new Dictionary<(Collider2D, Collider2D), bool>();
             for (int i = 0; i < colliders.Count; i++)
@@ -144,9 +148,7 @@ namespace UnityEngine
                 {
                     Collider2D a = colliders[i];
                     Collider2D b = colliders[j];
-                    Rigidbody2D bodyA = a.Body();
-                    Rigidbody2D bodyB = b.Body();
-                    if ((bodyA != null || bodyB != null) && bodyA != bodyB && a.Overlaps(b))
+                    if ((bodies[i] != null || bodies[j] != null) && bodies[i] != bodies[j] && a.Overlaps(b))
                         now[(a, b)] = a.isTrigger || b.isTrigger;
                 }
             foreach (var pair in now)

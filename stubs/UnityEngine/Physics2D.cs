@@ -47,10 +47,10 @@ namespace UnityEngine
         // The body on this object or on the nearest parent that has one.
         internal Rigidbody2D Body()
         {
-            for (Transform t = transform; t != null; t = t.parent)
-                if (t.gameObject.GetComponent<Rigidbody2D>() != null)
-                    return t.gameObject.GetComponent<Rigidbody2D>();
-            return null;
+            Rigidbody2D body = null;
+            for (Transform t = transform; t != null && body == null; t = t.parent)
+                body = t.gameObject.GetComponent<Rigidbody2D>();
+            return body;
         }
 
         internal bool Overlaps(Collider2D other)
