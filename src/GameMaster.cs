@@ -164,8 +164,7 @@ public class GameMaster : MonoBehaviour
 
     /// <summary>
     /// The neighbour at X - 1 is checked with tab_G and X + 1 with tab_D, Y - 1 with tab_L and Y +
-    /// 1 with tab_P. An empty neighbour always passes. X and Y must be 1 to 23 or the neighbour
-    /// reads go out of range.
+    /// 1 with tab_P. An empty neighbour, or one outside the grid, always passes.
     /// </summary>
     public bool Mozna(int X, int Y, int nowy)       //checking that the new room fits the rooms around the spot
     {
@@ -175,13 +174,13 @@ public class GameMaster : MonoBehaviour
         bool D = false;
         for (int j = 0; j < 6; j++)
         {
-            if (tab_G[nowy, j] == tab[X - 1, Y, 0] || tab[X - 1, Y, 0] == 0)
+            if (X == 0 || tab_G[nowy, j] == tab[X - 1, Y, 0] || tab[X - 1, Y, 0] == 0)
                 L = true;
-            if (tab_D[nowy, j] == tab[X + 1, Y, 0] || tab[X + 1, Y, 0] == 0)
+            if (X == 24 || tab_D[nowy, j] == tab[X + 1, Y, 0] || tab[X + 1, Y, 0] == 0)
                 P = true;
-            if (tab_L[nowy, j] == tab[X, Y - 1, 0] || tab[X, Y - 1, 0] == 0)
+            if (Y == 0 || tab_L[nowy, j] == tab[X, Y - 1, 0] || tab[X, Y - 1, 0] == 0)
                 G = true;
-            if (tab_P[nowy, j] == tab[X, Y + 1, 0] || tab[X, Y + 1, 0] == 0)
+            if (Y == 24 || tab_P[nowy, j] == tab[X, Y + 1, 0] || tab[X, Y + 1, 0] == 0)
                 D = true;
         }
 
@@ -222,8 +221,8 @@ public class GameMaster : MonoBehaviour
                 for (int k = 0; k < 25; k++)
                 {
 
-                    // Once 20 rooms exist, only types 8 to 11 are drawn; Random.Range with ints
-                    // excludes b, so 12 is never picked.
+                    // Once 20 rooms exist, types 8 to 11 are drawn where one fits; Random.Range
+                    // with ints excludes b, so 12 is never picked.
                     if (ilosc_pokoi >= 20)
                     {
                         a = 8;
@@ -289,6 +288,11 @@ public class GameMaster : MonoBehaviour
                                 break;
                         }
 
+                        // Where doors of two rooms already lead in, no type 8 to 11 fits, so any
+                        // type is drawn.
+                        if (!Mozna(x, y, 8) && !Mozna(x, y, 9) && !Mozna(x, y, 10) && !Mozna(x, y, 11))
+                            a = 1;
+
                         // On the grid border only types 8 to 11 are drawn so the room there gets
                         // no further neighbours.
                         if (x == 0 || y == 0 || x == 24 || y == 24)
@@ -320,9 +324,10 @@ public class GameMaster : MonoBehaviour
                         }
 
                         // If x and y did not move, tab[x, y, 0] is already set and only this cell
-                        // is marked done.
+                        // is marked done, with no room counted.
                         tab[i, k, 1] = 1;
-                        ilosc_pokoi++;
+                        if (x != i || y != k)
+                            ilosc_pokoi++;
                     }
                 }
         }

@@ -102,7 +102,7 @@ public class SkeletonAI2_0 : MonoBehaviour
             anim.SetFloat("walk_vertical", -way_y);
             anim.SetBool("stand", false);
         }
-        else if ((transform.position.x == Skelespawn.transform.position.x) && (transform.position.y == Skelespawn.transform.position.y))
+        else if ((Mathf.Abs(transform.position.x - Skelespawn.transform.position.x) < 0.1f) && (Mathf.Abs(transform.position.y - Skelespawn.transform.position.y) < 0.1f))
         {
             anim.SetFloat("walk_horizontal", 0f);
             anim.SetFloat("walk_vertical", 0f);

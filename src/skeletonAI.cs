@@ -76,6 +76,7 @@ public class skeletonAI : MonoBehaviour
         }
         else if (Player.GetComponent<PlayerScript>().TimeoutEffect == true)
         {
+            skele.velocity = Vector2.zero;
             anim.SetBool("stand", true);
             anim.SetFloat("walk_horizontal", 0f);
             anim.SetFloat("walk_vertical", 0f);

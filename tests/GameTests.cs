@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -134,28 +135,32 @@ public class GameTests
     [Fact]
     public void GenerationFillsTheGridWithRoomsWhoseDoorsMeet()
     {
-        Load(1);
-        int[] opposite = { 2, 1, 8, 4 };
-        Assert.Equal(7, gm.tab[12, 12, 0]);
-        for (int k = 1; k < 24; k++)
-            for (int l = 1; l < 24; l++)
-            {
-                int type = gm.tab[k, l, 0];
-                Assert.InRange(type, 0, 11);
-                if (type == 0)
+        // After 20 rooms, seed 261 comes to a spot that doors of two rooms lead into.
+        foreach (int seed in new int[] { 1, 261 })
+        {
+            Assert.True(Task.Run(() => Load(seed)).Wait(10000));
+            int[] opposite = { 2, 1, 8, 4 };
+            Assert.Equal(7, gm.tab[12, 12, 0]);
+            for (int k = 1; k < 24; k++)
+                for (int l = 1; l < 24; l++)
                 {
-                    Assert.Null(gm.Level[k, l, 0]);
-                    continue;
+                    int type = gm.tab[k, l, 0];
+                    Assert.InRange(type, 0, 11);
+                    if (type == 0)
+                    {
+                        Assert.Null(gm.Level[k, l, 0]);
+                        continue;
+                    }
+                    Assert.Equal("Room" + type, gm.Level[k, l, 0].name);
+                    Assert.False(gm.Level[k, l, 0].activeSelf);
+                    for (int side = 0; side < 4; side++)
+                    {
+                        bool door = (SampleScene.Doors[type] & (1 << side)) != 0;
+                        bool back = (SampleScene.Doors[gm.tab[k + stepK[side], l + stepL[side], 0]] & opposite[side]) != 0;
+                        Assert.Equal(door, back);
+                    }
                 }
-                Assert.Equal("Room" + type, gm.Level[k, l, 0].name);
-                Assert.False(gm.Level[k, l, 0].activeSelf);
-                for (int side = 0; side < 4; side++)
-                {
-                    bool door = (SampleScene.Doors[type] & (1 << side)) != 0;
-                    bool back = (SampleScene.Doors[gm.tab[k + stepK[side], l + stepL[side], 0]] & opposite[side]) != 0;
-                    Assert.Equal(door, back);
-                }
-            }
+        }
     }
 
     [Fact]
@@ -173,6 +178,12 @@ public class GameTests
         fresh.tab[5, 6, 0] = 10;
         Assert.True(fresh.Mozna(5, 5, 5));
         Assert.False(fresh.Mozna(5, 5, 3));
+        fresh.tab[1, 5, 0] = 1;
+        Assert.True(fresh.Mozna(0, 5, 9));
+        Assert.False(fresh.Mozna(0, 5, 8));
+        Assert.True(fresh.Mozna(24, 5, 8));
+        Assert.True(fresh.Mozna(5, 0, 8));
+        Assert.True(fresh.Mozna(5, 24, 8));
         fresh.tab[11, 10, 0] = 8;
         fresh.tab[10, 9, 0] = 11;
         Assert.True(fresh.Mozna(10, 10, 6));
@@ -303,6 +314,11 @@ public class GameTests
         float y = skeleton.transform.position.y;
         Run(10);
         Assert.True(skeleton.transform.position.y < y);
+        Run(1, "Timeout");
+        y = skeleton.transform.position.y;
+        Run(10);
+        Assert.Equal(y, skeleton.transform.position.y);
+        Run(350);
         Run(100);
         Assert.True(ai.missing);
         Assert.True(skeleton.GetComponent<Animator>().GetBool("stand"));
