@@ -168,23 +168,23 @@ public class GameMaster : MonoBehaviour
     /// </summary>
     public bool Mozna(int X, int Y, int nowy)       //checking that the new room fits the rooms around the spot
     {
-        bool L = false;
-        bool P = false;
         bool G = false;
         bool D = false;
+        bool L = false;
+        bool P = false;
         for (int j = 0; j < 6; j++)
         {
             if (X == 0 || tab_G[nowy, j] == tab[X - 1, Y, 0] || tab[X - 1, Y, 0] == 0)
-                L = true;
-            if (X == 24 || tab_D[nowy, j] == tab[X + 1, Y, 0] || tab[X + 1, Y, 0] == 0)
-                P = true;
-            if (Y == 0 || tab_L[nowy, j] == tab[X, Y - 1, 0] || tab[X, Y - 1, 0] == 0)
                 G = true;
-            if (Y == 24 || tab_P[nowy, j] == tab[X, Y + 1, 0] || tab[X, Y + 1, 0] == 0)
+            if (X == 24 || tab_D[nowy, j] == tab[X + 1, Y, 0] || tab[X + 1, Y, 0] == 0)
                 D = true;
+            if (Y == 0 || tab_L[nowy, j] == tab[X, Y - 1, 0] || tab[X, Y - 1, 0] == 0)
+                L = true;
+            if (Y == 24 || tab_P[nowy, j] == tab[X, Y + 1, 0] || tab[X, Y + 1, 0] == 0)
+                P = true;
         }
 
-        if (L == true && P == true && G == true && D == true)
+        if (G == true && D == true && L == true && P == true)
             return true;
         return false;
     }
