@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 
 public class KnifeMovement : MonoBehaviour
 {
-    Rigidbody2D jd;
+    Rigidbody2D rb2d;
     public float speed;
     public GameObject enemy;
     public PlayerScript Player;
@@ -14,7 +14,7 @@ public class KnifeMovement : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        jd = GetComponent<Rigidbody2D>();
+        rb2d = GetComponent<Rigidbody2D>();
         anim = GetComponent<Animator>();
         timestopped = false;
         Player = GameObject.FindWithTag("Player").GetComponent<PlayerScript>();
@@ -30,35 +30,35 @@ public class KnifeMovement : MonoBehaviour
             case 1:
                 anim.SetInteger("Side", 1);
                 if (!Player.TimeoutEffect)
-                    jd.velocity = new Vector2(0, -0.1f * speed);
-                else jd.velocity = new Vector2(0, 0);
+                    rb2d.velocity = new Vector2(0, -0.1f * speed);
+                else rb2d.velocity = new Vector2(0, 0);
                 break;
             case 2:
                 anim.SetInteger("Side", 2);
                 if (!Player.TimeoutEffect)
-                    jd.velocity = new Vector2(0.1f * speed, 0);
-                else jd.velocity = new Vector2(0, 0);
+                    rb2d.velocity = new Vector2(0.1f * speed, 0);
+                else rb2d.velocity = new Vector2(0, 0);
                 break;
             case 3:
                 anim.SetInteger("Side", 3);
                 if (!Player.TimeoutEffect)
-                    jd.velocity = new Vector2(0, 0.1f * speed);
-                else jd.velocity = new Vector2(0, 0);
+                    rb2d.velocity = new Vector2(0, 0.1f * speed);
+                else rb2d.velocity = new Vector2(0, 0);
                 break;
             case 4:
                 anim.SetInteger("Side", 4);
                 if (!Player.TimeoutEffect)
-                    jd.velocity = new Vector2(-0.1f * speed, 0);
-                else jd.velocity = new Vector2(0, 0);
+                    rb2d.velocity = new Vector2(-0.1f * speed, 0);
+                else rb2d.velocity = new Vector2(0, 0);
                 break;
             // sides 5 means stuck in a wall: it no longer moves and ignores TimeoutEffect.
             case 5:
                 anim.SetBool("InWall", true);
-                jd.velocity = new Vector2(0, 0);
+                rb2d.velocity = new Vector2(0, 0);
                 break;
 
             default:
-                jd.velocity = new Vector2(0.1f * speed, 0);
+                rb2d.velocity = new Vector2(0.1f * speed, 0);
                 break;
         }
 

@@ -53,7 +53,7 @@ public class PlayerScript : MonoBehaviour
 
     public KnifeMovement knifeing;
 
-    private bool yes = false;
+    private bool spawnknife = false;
 
     private bool timestart = false;
 
@@ -175,7 +175,7 @@ public class PlayerScript : MonoBehaviour
         // timeknife 3 that is about 0.06 s.
         if (startknife == timeknife)
         {
-            yes = true;
+            spawnknife = true;
             timestart = false;
             startknife = 0;
         }
@@ -189,7 +189,7 @@ public class PlayerScript : MonoBehaviour
         }
         anim.SetFloat("ThrowHorizontal", throwside.x);
         anim.SetFloat("ThrowVertical", throwside.y);
-        if (yes == true)
+        if (spawnknife == true)
         {
             // Writes the direction onto the referenced KnifeMovement before the instance is
             // created.
@@ -211,7 +211,7 @@ public class PlayerScript : MonoBehaviour
                 Instantiate(knife, KnifeSpawn_left.position, KnifeSpawn_left.rotation);
             }
             canknife = true;
-            yes = false;
+            spawnknife = false;
         }
 
         if (movement.x == 0f && movement.y == 0f)
