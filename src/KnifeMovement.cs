@@ -81,7 +81,7 @@ public class KnifeMovement : MonoBehaviour
             // knife passes through the player.
             if (sides == 5)
             {
-                Player.GetComponent<PlayerScript>().Getknifed = true;
+                Player.Getknifed = true;
                 Destroy(gameObject);
             }
         }

@@ -102,14 +102,13 @@ public class skeletonAI : MonoBehaviour
         else if (missing)
         {
 
-            Vector2 walker = new Vector2(0, 0);
             anim.SetBool("stand", true);
             way_x = 0f;
             way_y = 0f;
             anim.SetFloat("walk_horizontal", way_x);
             anim.SetFloat("walk_vertical", way_y);
 
-            GetComponent<Rigidbody2D>().velocity = -walker;
+            GetComponent<Rigidbody2D>().velocity = Vector2.zero;
         }
         else
         {
