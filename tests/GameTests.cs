@@ -135,11 +135,11 @@ public class GameTests
     [Fact]
     public void GenerationFillsTheGridWithRoomsWhoseDoorsMeet()
     {
+        int[] opposite = { 2, 1, 8, 4 };
         // After 20 rooms, seed 261 comes to a spot that doors of two rooms lead into.
         foreach (int seed in new int[] { 1, 261 })
         {
             Assert.True(Task.Run(() => Load(seed)).Wait(10000));
-            int[] opposite = { 2, 1, 8, 4 };
             Assert.Equal(7, gm.tab[12, 12, 0]);
             for (int k = 1; k < 24; k++)
                 for (int l = 1; l < 24; l++)
